@@ -53,7 +53,7 @@ namespace DotNetNukeMVPWizard.ProjectConfiguration
             // The key is required because it names the placeholder in error messages and in the
             // replacement dictionary.
             if (string.IsNullOrEmpty(key))
-                throw new ArgumentNullException("key is null or empty.", "key");
+                throw new ArgumentNullException("key", "key is null or empty.");
             
             this.Key = key;
             this.ErrorReason = errorReason;
