@@ -6,6 +6,7 @@ using System.Configuration;
 using System.Data;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
 using System.Web.UI;
 using MySqlConnector;
@@ -167,7 +168,9 @@ namespace DotNetNuke.Services.Exceptions
     {
         public static void LogException(Exception exc)
         {
-            Console.Error.WriteLine(exc);
+            // A redirect ends its request by aborting the thread, which is no failure.
+            if (!(exc is ThreadAbortException))
+                Console.Error.WriteLine(exc);
         }
 
         /// <summary>
