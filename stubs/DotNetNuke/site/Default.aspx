@@ -1,4 +1,5 @@
 <%@ Page Language="C#" Inherits="DotNetNuke.UI.Skins.Skin" %>
+<%-- Stand-in for the DotNetNuke host's page: shows one module instance. --%>
 <!DOCTYPE html>
 <html>
 <head><title>Module</title></head>
