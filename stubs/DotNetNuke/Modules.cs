@@ -92,7 +92,7 @@ namespace DotNetNuke.Entities.Modules
     {
         public Hashtable TabModuleSettings
         {
-            get { return new ModuleController().GetTabModuleSettings(TabModuleId); }
+            get { return ModuleContext.Settings; }
         }
 
         public virtual void LoadSettings()
