@@ -73,7 +73,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule
                 }
                 catch (Exception exc)
                 {
-                    Exceptions.LogException(exc);
+                    ProcessModuleLoadException(exc);
                 }
             }
         }
@@ -129,7 +129,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule
             }
             catch (Exception exc)
             {
-                Exceptions.LogException(exc);
+                ProcessModuleLoadException(exc);
             }
         }
 
@@ -154,7 +154,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule
             }
             catch (Exception exc)
             {
-                Exceptions.LogException(exc);
+                ProcessModuleLoadException(exc);
             }
         }
 

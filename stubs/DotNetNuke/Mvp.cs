@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DotNetNuke.Entities.Modules;
+using DotNetNuke.Services.Exceptions;
 using WebFormsMvp;
 
 namespace DotNetNuke.Web.Mvp
@@ -96,6 +97,14 @@ namespace DotNetNuke.Web.Mvp
 
         protected virtual void OnInit()
         {
+        }
+
+        /// <summary>
+        /// Logs the failure and shows its message in the view.
+        /// </summary>
+        protected void ProcessModuleLoadException(Exception exc)
+        {
+            Exceptions.ProcessModuleLoadException(View as Control, exc);
         }
     }
 
