@@ -27,7 +27,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule
     {
         #region Event Handlers
 
-        private void Page_Load1(Object sender, EventArgs e)
+        private void Page_Load(Object sender, EventArgs e)
         {
             lstContent.DataSource = Model.TestDrivenDNNModules;
             lstContent.DataBind();
@@ -58,7 +58,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule
 
         public ViewTestDrivenDNNModule ()
         {
-            Load += new EventHandler(Page_Load1);
+            Load += new EventHandler(Page_Load);
         }
     }
 }
