@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using DotNetNuke.Data;
 using DotNetNuke.Entities.Modules;
+using DotNetNuke.Entities.Users;
 using DotNetNuke.UI.UserControls;
 using Xunit;
 
@@ -32,7 +33,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule.Tests
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             int moduleId = Ids.Next(1000, int.MaxValue);
-            Context = new ModuleInstanceContext { ModuleId = moduleId, TabModuleId = moduleId, UserId = 1, IsEditable = true };
+            Context = new ModuleInstanceContext { ModuleId = moduleId, TabModuleId = moduleId, UserId = UserController.StandInUserId, IsEditable = true };
         }
 
         private static HttpResponse Request(string query)
@@ -44,7 +45,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule.Tests
 
         private int Add(string content)
         {
-            return Controller.AddTestDrivenDNNModule(new TestDrivenDNNModuleInfo(Context.ModuleId, 1) { Content = content });
+            return Controller.AddTestDrivenDNNModule(new TestDrivenDNNModuleInfo(Context.ModuleId, UserController.StandInUserId) { Content = content });
         }
 
         [Fact]
@@ -89,7 +90,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule.Tests
             Request("ctl=Edit");
             var added = new EditView(Context);
             Assert.Equal(Context.ModuleId, added.Model.Item.ModuleId);
-            Assert.Equal(1, added.Model.Item.CreatedByUser);
+            Assert.Equal(UserController.StandInUserId, added.Model.Item.CreatedByUser);
             Assert.False(added.DeleteShown);
             Assert.False(added.AuditShown);
         }
@@ -132,7 +133,7 @@ namespace IxvaRo.Modules.TestDrivenDNNModule.Tests
         public void AnotherModulesItemCanNeitherBeEditedNorDeleted()
         {
             int itemId = Add("Someone else's");
-            var otherModule = new ModuleInstanceContext { ModuleId = Context.ModuleId + 1, UserId = 1 };
+            var otherModule = new ModuleInstanceContext { ModuleId = Context.ModuleId + 1, UserId = UserController.StandInUserId };
 
             var response = Request("ctl=Edit&ItemId=" + itemId);
             var view = new EditView(otherModule);
